@@ -1,0 +1,136 @@
+using GXPEngine;
+
+public class EnemyTypeMothershipMinion2 : AnimationSprite
+{
+    Planet planet;
+    EnemyTypeMothership myMothership;
+    Player player;
+
+    float enemySpeedX = 1f;
+    float enemySpeedY = 1f;
+    float originalHealth = 2f;
+
+    HUD hud = null;
+
+    BlackHole blackHole = null;
+
+    public EnemyTypeMothershipMinion2(EnemyTypeMothership mothership) : base("enemy_strong.png", 5, 1)
+    {
+        SetOrigin(width / 2, height / 2);
+        collider.isTrigger = true;
+        _animationDelay = 5;
+        myMothership = mothership;
+        player = game.FindObjectOfType<Player>();
+    }
+    void Update()
+    {
+        EnemyMove();
+        Animate();
+        CheckDamage();
+
+        if (hud == null) hud = game.FindObjectOfType<HUD>();
+    }
+
+    void EnemyMove()
+    {
+        planet = game.FindObjectOfType<Planet>();
+        blackHole = game.FindObjectOfType<BlackHole>();
+        float planetX = planet.x;
+        float planetY = planet.y;
+        if (planet != null && blackHole == null)
+        {
+            if (this.x > planetX)
+            {
+                x = x - enemySpeedX;
+                rotation = 270;
+            }
+            if (this.x < planetX)
+            {
+                x = x + enemySpeedX;
+                rotation = 90;
+            }
+            if (this.y > planetY)
+            {
+                y = y - enemySpeedY;
+            }
+            if (this.y < planetY)
+            {
+                y = y + enemySpeedY;
+            }
+        }
+        if (blackHole != null)
+        {
+            float holeX = blackHole.x;
+            float holeY = blackHole.y;
+            if (this.x > holeX)
+            {
+                x = x - enemySpeedX / 2;
+            }
+            if (this.x < holeX)
+            {
+                x = x + enemySpeedX / 2;
+            }
+            if (this.y > holeY)
+            {
+                y = y - enemySpeedY / 2;
+            }
+            if (this.y < holeY)
+            {
+                y = y + enemySpeedY / 2;
+            }
+        }
+    }
+
+    void CheckDamage()
+    {
+        GameObject[] collisions = GetCollisions();
+
+        for (int i = 0; i < collisions.Length; i++)
+        {
+            if (collisions[i] is StandardBullet)
+            {
+                ((StandardBullet)collisions[i]).DestroyBullet();
+
+                EnemyTakeDamage(1);
+            }
+            if (collisions[i] is Rocket)
+            {
+                ((Rocket)collisions[i]).DestroyRocket();
+
+                EnemyTakeDamage(1);
+            }
+            if (collisions[i] is SpaceMine)
+            {
+                ((SpaceMine)collisions[i]).MineExplode();
+            }
+            if (collisions[i] is Explosion)
+            {
+                EnemyTakeDamage(2);
+            }
+            if (collisions[i] is BlackHole)
+            {
+                EnemyTakeDamage(0.03f);
+            }
+            if (collisions[i] is Shield)
+            {
+                EnemyTakeDamage(1);
+            }
+        }
+    }
+
+    public void EnemyDestroy()
+{
+    player.score += 100;
+    LateDestroy();
+}
+
+
+    void EnemyTakeDamage(float damageAmmount)
+    {
+        originalHealth -= damageAmmount;
+        if (originalHealth <= 0)
+        {
+            EnemyDestroy();
+        }
+    }
+}
