@@ -37,10 +37,10 @@ public class EnemyTypeMothershipMinion1 : AnimationSprite
     {
         planet = game.FindObjectOfType<Planet>();
         blackHole = game.FindObjectOfType<BlackHole>();
-        float planetX = planet.x;
-        float planetY = planet.y;
         if (planet != null && blackHole == null)
         {
+            float planetX = planet.x;
+            float planetY = planet.y;
             if (this.x > planetX)
             {
                 x = x - enemySpeedX;

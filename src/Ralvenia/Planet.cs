@@ -115,7 +115,7 @@ public class Planet : AnimationSprite
         if (planetHealth <= 0)
         {
             LateDestroy();
-            if (myGame == null) myGame = game.FindObjectOfType<MyGame>();
+            if (myGame == null) myGame = (MyGame)game;
             
 
             myGame.LoadLevel("Levels/game_over.tmx");
@@ -128,7 +128,7 @@ public class Planet : AnimationSprite
     void Update()
     {
         PlanetCheckCollision();
-        if (myGame == null) myGame = game.FindObjectOfType<MyGame>();
+        if (myGame == null) myGame = (MyGame)game;
         SetPlanetStartSprite();
        
         if (hud == null) hud = game.FindObjectOfType<HUD>();

@@ -141,7 +141,7 @@ public class Player : AnimationSprite
         if (playerHealth <= 0)
         {
             gameOverSound.Play(false, 0, 1f, 0f);
-            if (myGame == null) myGame = game.FindObjectOfType<MyGame>();
+            if (myGame == null) myGame = (MyGame)game;
 
             myGame.LoadLevel("Levels/game_over.tmx");
         }
