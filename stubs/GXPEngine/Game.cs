@@ -3,6 +3,7 @@
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.Drawing;
+using System.Threading;
 using System.Windows.Forms;
 
 namespace GXPEngine
@@ -36,12 +37,28 @@ namespace GXPEngine
             Input.EndFrame();
         }
 
+        // Opens the window and runs about 60 frames a second until the window is closed or the game destroyed.
         public void Start()
         {
-            Application.SetUnhandledExceptionMode(UnhandledExceptionMode.ThrowException);
             using (Window window = new Window(this))
             {
-                Application.Run(window);
+                window.Show();
+                Stopwatch clock = Stopwatch.StartNew();
+                long lastFrame = 0;
+                while (true)
+                {
+                    Application.DoEvents();
+                    if (window.IsDisposed || destroyed) return;
+                    long now = clock.ElapsedMilliseconds;
+                    if (now - lastFrame < 1000 / 60)
+                    {
+                        Thread.Sleep(1);
+                        continue;
+                    }
+                    Step((int)(now - lastFrame));
+                    lastFrame = now;
+                    window.Refresh();
+                }
             }
         }
     }
@@ -49,9 +66,6 @@ namespace GXPEngine
     class Window : Form
     {
         readonly Game game;
-        readonly Stopwatch clock = Stopwatch.StartNew();
-        readonly Timer timer = new Timer { Interval = 16 };
-        long lastFrame;
 
         public Window(Game game)
         {
@@ -62,18 +76,6 @@ namespace GXPEngine
             DoubleBuffered = true;
             KeyDown += (sender, e) => Input.PressKey((int)e.KeyCode);
             KeyUp += (sender, e) => Input.ReleaseKey((int)e.KeyCode);
-            FormClosed += (sender, e) => timer.Stop();
-            timer.Tick += (sender, e) => NextFrame();
-            timer.Start();
-        }
-
-        void NextFrame()
-        {
-            long now = clock.ElapsedMilliseconds;
-            game.Step((int)(now - lastFrame));
-            lastFrame = now;
-            if (game.destroyed) Close();
-            else Invalidate();
         }
 
         protected override void OnPaint(PaintEventArgs e)
