@@ -18,11 +18,11 @@ public class LevelTests
     {
         MyGame game = Play.StartLevel(level);
         Assert.Equal(level + 3, game.levelNmr);
-        Assert.Equal(firstFrame, game.Find<Planet>().currentFrame);
-        Assert.NotNull(game.Find<Player>());
-        Assert.NotNull(game.Find<EnemySpawner>());
-        Assert.NotNull(game.Find<PowerUpManager>());
-        Assert.NotNull(game.Find<HUD>());
+        Assert.Equal(firstFrame, game.FindObjectOfType<Planet>().currentFrame);
+        Assert.NotNull(game.FindObjectOfType<Player>());
+        Assert.NotNull(game.FindObjectOfType<EnemySpawner>());
+        Assert.NotNull(game.FindObjectOfType<PowerUpManager>());
+        Assert.NotNull(game.FindObjectOfType<HUD>());
         game.AssertMusic("channelLevel");
     }
 
@@ -30,7 +30,7 @@ public class LevelTests
     public void ShipTurnsAndFliesAlongItsFacing()
     {
         MyGame game = Play.StartLevel(1);
-        Player player = game.Find<Player>();
+        Player player = game.FindObjectOfType<Player>();
         float x = player.x, y = player.y;
         game.Hold(Key.D, 30);
         Assert.Equal(90, player.rotation);
@@ -46,17 +46,17 @@ public class LevelTests
     public void BulletsLeaveTheScreenOrHitEnemiesForScore()
     {
         MyGame game = Play.StartLevel(1);
-        Player player = game.Find<Player>();
+        Player player = game.FindObjectOfType<Player>();
         game.Press(Key.F);
-        Assert.NotNull(game.Find<StandardBullet>());
+        Assert.NotNull(game.FindObjectOfType<StandardBullet>());
         game.Frames(120);
-        Assert.Null(game.Find<StandardBullet>());
+        Assert.Null(game.FindObjectOfType<StandardBullet>());
 
         player.SetXY(300, 800);
-        EnemyType2 enemy = game.Place(new EnemyType2(game.Find<EnemySpawner>()), player.x, player.y - 70);
+        EnemyType2 enemy = game.Place(new EnemyType2(game.FindObjectOfType<EnemySpawner>()), player.x, player.y - 70);
         game.Press(Key.F);
         game.Frames(10);
-        Assert.Null(game.Find<StandardBullet>());
+        Assert.Null(game.FindObjectOfType<StandardBullet>());
         Assert.NotNull(enemy.parent);
         game.Press(Key.F);
         game.Frames(10);
@@ -68,11 +68,11 @@ public class LevelTests
     public void PowerUpEveryTenSecondsGivesOneAmmo()
     {
         MyGame game = Play.StartLevel(1);
-        Player player = game.Find<Player>();
+        Player player = game.FindObjectOfType<Player>();
         game.Step(9000);
-        Assert.Null(game.Find<PowerUp>());
+        Assert.Null(game.FindObjectOfType<PowerUp>());
         game.Step(1001);
-        PowerUp powerUp = game.Find<PowerUp>();
+        PowerUp powerUp = game.FindObjectOfType<PowerUp>();
         powerUp.SetXY(player.x, player.y);
         game.Frames(2);
         Assert.Null(powerUp.parent);
@@ -85,18 +85,18 @@ public class LevelTests
         MyGame game = Play.StartLevel(1);
         game.Press(Key.G, Key.H, Key.J, Key.K);
         game.Step(16);
-        Assert.Null(game.Find<Rocket>());
-        Assert.Null(game.Find<SpaceMine>());
-        Assert.Null(game.Find<BlackHole>());
-        Assert.Null(game.Find<Shield>());
+        Assert.Null(game.FindObjectOfType<Rocket>());
+        Assert.Null(game.FindObjectOfType<SpaceMine>());
+        Assert.Null(game.FindObjectOfType<BlackHole>());
+        Assert.Null(game.FindObjectOfType<Shield>());
     }
 
     [Fact]
     public void RocketExplodesAndTheExplosionHurtsAllInside()
     {
         MyGame game = Play.StartLevel(1);
-        Player player = game.Find<Player>();
-        EnemySpawner spawner = game.Find<EnemySpawner>();
+        Player player = game.FindObjectOfType<Player>();
+        EnemySpawner spawner = game.FindObjectOfType<EnemySpawner>();
         Play.Call(player, "GetRocket");
         player.SetXY(300, 800);
         EnemyType2 hit = game.Place(new EnemyType2(spawner), player.x, player.y - 70);
@@ -104,45 +104,45 @@ public class LevelTests
         game.Press(Key.G);
         Assert.Equal(0, Ammo(player, "rocketCount"));
         game.Frames(5);
-        Assert.Null(game.Find<Rocket>());
-        Assert.NotNull(game.Find<Explosion>());
+        Assert.Null(game.FindObjectOfType<Rocket>());
+        Assert.NotNull(game.FindObjectOfType<Explosion>());
         Assert.Null(hit.parent);
         Assert.Null(near.parent);
         Assert.Equal(200, player.score);
         game.Frames(60);
-        Assert.Null(game.Find<Explosion>());
+        Assert.Null(game.FindObjectOfType<Explosion>());
     }
 
     [Fact]
     public void SpaceMineExplodesWhenAnEnemyTouchesIt()
     {
         MyGame game = Play.StartLevel(1);
-        Player player = game.Find<Player>();
+        Player player = game.FindObjectOfType<Player>();
         Play.Call(player, "GetSpaceMine");
         game.Press(Key.H);
-        SpaceMine mine = game.Find<SpaceMine>();
+        SpaceMine mine = game.FindObjectOfType<SpaceMine>();
         Assert.Equal(player.x, mine.x);
         Assert.Equal(player.y, mine.y);
         player.x += 300;
-        game.Place(new EnemyType1(game.Find<EnemySpawner>()), mine.x, mine.y);
+        game.Place(new EnemyType1(game.FindObjectOfType<EnemySpawner>()), mine.x, mine.y);
         game.Frames(2);
         Assert.Null(mine.parent);
-        Assert.NotNull(game.Find<Explosion>());
+        Assert.NotNull(game.FindObjectOfType<Explosion>());
     }
 
     [Fact]
     public void BlackHoleOneAtATimePullsAndHurtsEnemiesForFiveSeconds()
     {
         MyGame game = Play.StartLevel(1);
-        Player player = game.Find<Player>();
+        Player player = game.FindObjectOfType<Player>();
         Play.Call(player, "GetBlackHole");
         Play.Call(player, "GetBlackHole");
         game.Press(Key.J, Key.J);
         Assert.Equal(1, player.parent.Count<BlackHole>());
         Assert.Equal(1, Ammo(player, "blackHoleCount"));
 
-        BlackHole hole = game.Find<BlackHole>();
-        EnemyType1 enemy = game.Place(new EnemyType1(game.Find<EnemySpawner>()), hole.x + 100, hole.y);
+        BlackHole hole = game.FindObjectOfType<BlackHole>();
+        EnemyType1 enemy = game.Place(new EnemyType1(game.FindObjectOfType<EnemySpawner>()), hole.x + 100, hole.y);
         game.Step(16);
         Assert.Equal(hole.x + 99.25f, enemy.x);
         Assert.Equal(hole.y, enemy.y);
@@ -150,17 +150,17 @@ public class LevelTests
         Assert.Null(enemy.parent);
 
         game.Step(5001);
-        Assert.Null(game.Find<BlackHole>());
+        Assert.Null(game.FindObjectOfType<BlackHole>());
         game.Press(Key.J);
-        Assert.NotNull(game.Find<BlackHole>());
+        Assert.NotNull(game.FindObjectOfType<BlackHole>());
     }
 
     [Fact]
     public void ShieldOneAtATimeHurtsEnemiesAndBreaksAfterFiveDamage()
     {
         MyGame game = Play.StartLevel(1);
-        Player player = game.Find<Player>();
-        EnemySpawner spawner = game.Find<EnemySpawner>();
+        Player player = game.FindObjectOfType<Player>();
+        EnemySpawner spawner = game.FindObjectOfType<EnemySpawner>();
         Play.Call(player, "GetShield");
         Play.Call(player, "GetShield");
         player.SetXY(300, 800);
@@ -174,9 +174,9 @@ public class LevelTests
         Assert.Equal(50, player.score);
         game.Place(new EnemyTypeMothership(spawner), player.x, player.y - 130);
         game.Step(16);
-        Assert.Null(game.Find<Shield>());
+        Assert.Null(game.FindObjectOfType<Shield>());
         game.Press(Key.K);
-        Assert.NotNull(game.Find<Shield>());
+        Assert.NotNull(game.FindObjectOfType<Shield>());
         Assert.Equal(10, (int)Play.Field(player, "playerHealth"));
     }
 
@@ -184,7 +184,7 @@ public class LevelTests
     public void WaveEndsWhenNoFastEnemyIsLeftAfterTenSecondsAndTheNextIsLarger()
     {
         MyGame game = Play.StartLevel(1);
-        EnemySpawner spawner = game.Find<EnemySpawner>();
+        EnemySpawner spawner = game.FindObjectOfType<EnemySpawner>();
         Func<int> spawned = () => spawner.enemyType1List.Count + spawner.enemyType2List.Count + spawner.enemyTypeMothershipList.Count;
         for (int i = 0; i < 10; i++) game.Step(1001);
         Assert.Equal(8, spawned());
@@ -204,21 +204,21 @@ public class LevelTests
     public void MothershipKeepsInsideTheScreenAndDropsMinions()
     {
         MyGame game = Play.StartLevel(1);
-        EnemyTypeMothership mothership = game.Place(new EnemyTypeMothership(game.Find<EnemySpawner>()), 1000, -20);
+        EnemyTypeMothership mothership = game.Place(new EnemyTypeMothership(game.FindObjectOfType<EnemySpawner>()), 1000, -20);
         game.Step(16);
         Assert.Equal(999.5f, mothership.x);
         Assert.Equal(-19.5f, mothership.y);
-        Assert.Null(game.Find<EnemyTypeMothershipMinion1>() ?? (GameObject)game.Find<EnemyTypeMothershipMinion2>());
+        Assert.Null(game.FindObjectOfType<EnemyTypeMothershipMinion1>() ?? (GameObject)game.FindObjectOfType<EnemyTypeMothershipMinion2>());
         game.Step(3001);
-        Assert.NotNull(game.Find<EnemyTypeMothershipMinion1>() ?? (GameObject)game.Find<EnemyTypeMothershipMinion2>());
+        Assert.NotNull(game.FindObjectOfType<EnemyTypeMothershipMinion1>() ?? (GameObject)game.FindObjectOfType<EnemyTypeMothershipMinion2>());
     }
 
     [Fact]
     public void EnemyReachingThePlanetHurtsItAndShowsTheDamageFrame()
     {
         MyGame game = Play.StartLevel(2);
-        Planet planet = game.Find<Planet>();
-        EnemyType1 enemy = game.Place(new EnemyType1(game.Find<EnemySpawner>()), planet.x + 150, planet.y + 150);
+        Planet planet = game.FindObjectOfType<Planet>();
+        EnemyType1 enemy = game.Place(new EnemyType1(game.FindObjectOfType<EnemySpawner>()), planet.x + 150, planet.y + 150);
         game.Step(16);
         Assert.Null(enemy.parent);
         Assert.Equal(95, planet.planetHealth);
@@ -231,12 +231,12 @@ public class LevelTests
     public void PlanetAtZeroHealthOpensGameOver()
     {
         MyGame game = Play.StartLevel(1);
-        Planet planet = game.Find<Planet>();
+        Planet planet = game.FindObjectOfType<Planet>();
         planet.planetHealth = 5;
-        game.Place(new EnemyType1(game.Find<EnemySpawner>()), planet.x + 150, planet.y + 150);
+        game.Place(new EnemyType1(game.FindObjectOfType<EnemySpawner>()), planet.x + 150, planet.y + 150);
         game.Frames(2);
-        Assert.Null(game.Find<Planet>());
-        Assert.NotNull(game.Find<GameOverBG>());
+        Assert.Null(game.FindObjectOfType<Planet>());
+        Assert.NotNull(game.FindObjectOfType<GameOverBG>());
         Assert.Equal(7, game.levelNmr);
         game.AssertMusic("channelEnd");
     }
@@ -245,8 +245,8 @@ public class LevelTests
     public void EnemyTouchingTheShipHurtsItAndAtZeroGameOverOpensWithItsSound()
     {
         MyGame game = Play.StartLevel(1);
-        Player player = game.Find<Player>();
-        EnemySpawner spawner = game.Find<EnemySpawner>();
+        Player player = game.FindObjectOfType<Player>();
+        EnemySpawner spawner = game.FindObjectOfType<EnemySpawner>();
         EnemyType2 enemy = game.Place(new EnemyType2(spawner), player.x, player.y);
         game.Step(16);
         Assert.Null(enemy.parent);
@@ -260,7 +260,7 @@ public class LevelTests
         game.Frames(2);
         Console.SetOut(console);
         Assert.Contains("SFX/game_over.wav", heard.ToString());
-        Assert.NotNull(game.Find<GameOverBG>());
+        Assert.NotNull(game.FindObjectOfType<GameOverBG>());
         Assert.Equal(7, game.levelNmr);
     }
 }

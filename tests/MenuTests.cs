@@ -9,7 +9,7 @@ public class MenuTests
         MyGame game = Play.Start();
         Assert.Equal(1920, game.width);
         Assert.Equal(1080, game.height);
-        Assert.NotNull(game.Find<MainMenuBG>());
+        Assert.NotNull(game.FindObjectOfType<MainMenuBG>());
         game.AssertPointer(880, 390);
         game.AssertMusic("channelBGM");
     }
@@ -36,7 +36,7 @@ public class MenuTests
         MyGame game = Play.Start();
         for (int i = 0; i < moves; i++) game.Press(Key.D);
         game.Press(Key.C);
-        Assert.Null(game.Find<MainMenuBG>());
+        Assert.Null(game.FindObjectOfType<MainMenuBG>());
         game.Step(16);
         Assert.Equal(levelNmr, game.levelNmr);
         game.AssertPointer(pointerX, pointerY);
@@ -65,9 +65,9 @@ public class MenuTests
         game.AssertPointer(500, 630);
         game.Press(Key.A);
         game.AssertPointer(895, 790);
-        Assert.NotNull(game.Find<Mars>());
-        Assert.NotNull(game.Find<Venus>());
-        Assert.NotNull(game.Find<Jupiter>());
+        Assert.NotNull(game.FindObjectOfType<Mars>());
+        Assert.NotNull(game.FindObjectOfType<Venus>());
+        Assert.NotNull(game.FindObjectOfType<Jupiter>());
     }
 
     [Theory]
@@ -79,7 +79,7 @@ public class MenuTests
         game.Press(keys);
         game.Step(16);
         Assert.Equal(1, game.levelNmr);
-        Assert.NotNull(game.Find<MainMenuBG>());
+        Assert.NotNull(game.FindObjectOfType<MainMenuBG>());
         game.AssertPointer(880, 390);
     }
 
@@ -92,14 +92,14 @@ public class MenuTests
         MyGame game = Play.Start();
         game.LoadLevel("Levels/game_over.tmx");
         game.Step(16);
-        Assert.NotNull(game.Find<GameOverBG>());
+        Assert.NotNull(game.FindObjectOfType<GameOverBG>());
         game.AssertMusic("channelEnd");
         game.AssertPointer(1000, 410);
         for (int i = 0; i < moves; i++) game.Press(Key.D);
         game.Press(Key.C);
         game.Step(16);
         Assert.Equal(levelNmr, game.levelNmr);
-        Assert.Null(game.Find<GameOverBG>());
+        Assert.Null(game.FindObjectOfType<GameOverBG>());
     }
 
     [Fact]

@@ -51,11 +51,6 @@ static class Play
         for (int i = 0; i < count; i++) game.Step(16);
     }
 
-    public static T Find<T>(this MyGame game) where T : GameObject
-    {
-        return game.FindObjectOfType<T>();
-    }
-
     public static T Place<T>(this MyGame game, T enemy, float x, float y) where T : GameObject
     {
         enemy.SetXY(x, y);
@@ -80,7 +75,7 @@ static class Play
 
     public static void AssertPointer(this MyGame game, float x, float y)
     {
-        Pointer pointer = game.Find<Pointer>();
+        Pointer pointer = game.FindObjectOfType<Pointer>();
         Assert.Equal(x, pointer.x);
         Assert.Equal(y, pointer.y);
     }

@@ -58,7 +58,6 @@ namespace GXPEngine
             children.Add(child);
             child.parent = this;
             if (inGame && !wasInGame) child.Join();
-            if (!inGame && wasInGame) child.Leave();
         }
 
         public List<GameObject> GetChildren()

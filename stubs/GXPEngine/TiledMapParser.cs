@@ -10,8 +10,6 @@ namespace TiledMapParser
 {
     public class TiledObject
     {
-        public string Type;
-        public float X, Y;
     }
 
     public class TiledLoader
@@ -33,15 +31,10 @@ namespace TiledMapParser
             map.Load(filename);
             foreach (XmlElement element in map.SelectNodes("/map/objectgroup/object"))
             {
-                TiledObject obj = new TiledObject
-                {
-                    Type = element.HasAttribute("type") ? element.GetAttribute("type") : element.GetAttribute("class"),
-                    X = float.Parse(element.GetAttribute("x"), CultureInfo.InvariantCulture),
-                    Y = float.Parse(element.GetAttribute("y"), CultureInfo.InvariantCulture)
-                };
-                Type type = AppDomain.CurrentDomain.GetAssemblies().Select(assembly => assembly.GetType(obj.Type)).First(found => found != null);
-                GameObject created = (GameObject)type.GetConstructor(new[] { typeof(TiledObject) }).Invoke(new object[] { obj });
-                created.SetXY(obj.X, obj.Y);
+                string typeName = element.HasAttribute("type") ? element.GetAttribute("type") : element.GetAttribute("class");
+                Type type = AppDomain.CurrentDomain.GetAssemblies().Select(assembly => assembly.GetType(typeName)).First(found => found != null);
+                GameObject created = (GameObject)type.GetConstructor(new[] { typeof(TiledObject) }).Invoke(new object[] { new TiledObject() });
+                created.SetXY(float.Parse(element.GetAttribute("x"), CultureInfo.InvariantCulture), float.Parse(element.GetAttribute("y"), CultureInfo.InvariantCulture));
                 root.AddChild(created);
             }
         }
