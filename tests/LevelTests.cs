@@ -181,7 +181,7 @@ public class LevelTests
     }
 
     [Fact]
-    public void WaveEndsWhenNoFastEnemyIsLeftAfterTenSecondsAndTheNextIsLarger()
+    public void WaveEndsWhenNoEnemyIsLeftAfterTenSecondsAndTheNextIsLarger()
     {
         MyGame game = Play.StartLevel(1);
         EnemySpawner spawner = game.FindObjectOfType<EnemySpawner>();
@@ -189,15 +189,16 @@ public class LevelTests
         for (int i = 0; i < 10; i++) game.Step(1001);
         Assert.Equal(8, spawned());
 
-        spawner.enemyType1List.Add(game.Place(new EnemyType1(spawner), -20, -20));
-        game.Step(10001);
-        game.Step(1001);
-        Assert.Equal(9, spawned());
-
+        spawner.enemyType2List.Add(game.Place(new EnemyType2(spawner), -20, -20));
         foreach (EnemyType1 fast in spawner.enemyType1List.ToArray()) fast.EnemyDestroy();
         int left = spawned();
-        for (int i = 0; i < 60; i++) game.Step(1001);
-        Assert.Equal(left + 8 + 11 * 4, spawned());
+        game.Step(10001);
+        game.Step(1001);
+        Assert.Equal(left, spawned());
+
+        foreach (EnemyType2 strong in spawner.enemyType2List.ToArray()) strong.EnemyDestroy();
+        for (int i = 0; i < 20; i++) game.Step(1001);
+        Assert.Equal(8 + 1 * 4, spawned());
     }
 
     [Fact]

@@ -26,7 +26,7 @@ public class EnemySpawner : Sprite
     public List<EnemyType2> enemyType2List = new List<EnemyType2>();
     public List<EnemyTypeMothership> enemyTypeMothershipList = new List<EnemyTypeMothership>();
 
-    private int currentWave = 11;
+    private int currentWave = 1;
     public EnemySpawner(TiledObject obj = null) : base("mars.png", false, false)
     {
         visible = false;
@@ -135,7 +135,7 @@ public class EnemySpawner : Sprite
 
     void WaveIncrement()
     {
-        if (enemyType1List.Count == 0 && allEnemiesSpawned && elapsedWaveTime > timeBetweenWaves)
+        if (enemyType1List.Count == 0 && enemyType2List.Count == 0 && enemyTypeMothershipList.Count == 0 && allEnemiesSpawned && elapsedWaveTime > timeBetweenWaves)
         {
             Console.WriteLine("all enemies detroyed");
             NextEnemyCount();
