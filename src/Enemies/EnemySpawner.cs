@@ -38,7 +38,7 @@ public class EnemySpawner : Sprite
 
         if (!allEnemiesSpawned && elapsedTime > enemySpawnInterval)
         {
-            ChooserandomEnemy();
+            ChooseRandomEnemy();
             elapsedTime = 0;
             currentCount--;
             ChooseRandomLocation();
@@ -81,7 +81,7 @@ public class EnemySpawner : Sprite
         enemyTypeMothershipList.Add(enemy);
     }
 
-    private void ChooserandomEnemy()
+    private void ChooseRandomEnemy()
     {
         randomEnemy = Utils.Random(0, 9);
         switch (randomEnemy)
@@ -125,7 +125,7 @@ public class EnemySpawner : Sprite
         }
     }
 
-    private List<EnemyType1> GetSpawnedEnemiestype1()
+    private List<EnemyType1> GetSpawnedEnemiesType1()
     {
         return enemyType1List;
     }

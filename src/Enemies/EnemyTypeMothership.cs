@@ -38,7 +38,7 @@ public class EnemyTypeMothership : AnimationSprite
 
         if (elapsedTime > enemySpawnInterval)
         {
-            ChooserandomMinion();
+            ChooseRandomMinion();
             elapsedTime = 0;
         }
     }
@@ -143,7 +143,7 @@ public class EnemyTypeMothership : AnimationSprite
         game.AddChild(enemy);
     }
 
-    private void ChooserandomMinion()
+    private void ChooseRandomMinion()
     {
         randomEnemy = Utils.Random(0, 9);
         switch (randomEnemy)
