@@ -8,7 +8,7 @@ public class EnemyType1 : AnimationSprite
 
     private float enemySpeedX = 1.5f;
     private float enemySpeedY = 1.5f;
-    private float originalHealth = 1;
+    private float enemyHealth = 1;
 
     private HUD hud = null;
     BlackHole blackHole = null;
@@ -138,8 +138,8 @@ public class EnemyType1 : AnimationSprite
 
     void EnemyTakeDamage(float damageAmmount)
     {
-        originalHealth -= damageAmmount;
-        if (originalHealth <= 0)
+        enemyHealth -= damageAmmount;
+        if (enemyHealth <= 0)
         {
             EnemyDestroy();
         }

@@ -8,7 +8,7 @@ public class EnemyType2 : AnimationSprite
 
     private float enemySpeedX = 1f;
     private float enemySpeedY = 1f;
-    private float originalHealth = 2;
+    private float enemyHealth = 2;
 
     private HUD hud = null;
     BlackHole blackHole = null;
@@ -138,8 +138,8 @@ public class EnemyType2 : AnimationSprite
 
     void EnemyTakeDamage(float damageAmmount)
     {
-        originalHealth -= damageAmmount;
-        if (originalHealth <= 0)
+        enemyHealth -= damageAmmount;
+        if (enemyHealth <= 0)
         {
             EnemyDestroy();
         }

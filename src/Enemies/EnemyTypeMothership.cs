@@ -9,7 +9,7 @@ public class EnemyTypeMothership : AnimationSprite
 
     private float enemySpeedX = 0.5f;
     private float enemySpeedY = 0.5f;
-    private float originalHealth = 10;
+    private float enemyHealth = 10;
 
     private HUD hud = null;
 
@@ -121,8 +121,8 @@ public class EnemyTypeMothership : AnimationSprite
 
     void EnemyTakeDamage(float damageAmmount)
     {
-        originalHealth -= damageAmmount;
-        if (originalHealth <= 0)
+        enemyHealth -= damageAmmount;
+        if (enemyHealth <= 0)
         {
             EnemyDestroy();
         }

@@ -8,7 +8,7 @@ public class EnemyTypeMothershipMinion1 : AnimationSprite
 
     float enemySpeedX = 1.5f;
     float enemySpeedY = 1.5f;
-    float originalHealth = 1f;
+    float enemyHealth = 1f;
     HUD hud = null;
 
     BlackHole blackHole = null;
@@ -129,8 +129,8 @@ public class EnemyTypeMothershipMinion1 : AnimationSprite
 
     void EnemyTakeDamage(float damageAmmount)
     {
-        originalHealth -= damageAmmount;
-        if (originalHealth <= 0)
+        enemyHealth -= damageAmmount;
+        if (enemyHealth <= 0)
         {
             EnemyDestroy();
         }

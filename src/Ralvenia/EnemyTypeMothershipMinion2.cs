@@ -8,7 +8,7 @@ public class EnemyTypeMothershipMinion2 : AnimationSprite
 
     float enemySpeedX = 1f;
     float enemySpeedY = 1f;
-    float originalHealth = 2f;
+    float enemyHealth = 2f;
 
     HUD hud = null;
 
@@ -127,8 +127,8 @@ public class EnemyTypeMothershipMinion2 : AnimationSprite
 
     void EnemyTakeDamage(float damageAmmount)
     {
-        originalHealth -= damageAmmount;
-        if (originalHealth <= 0)
+        enemyHealth -= damageAmmount;
+        if (enemyHealth <= 0)
         {
             EnemyDestroy();
         }
