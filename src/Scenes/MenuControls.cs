@@ -29,7 +29,7 @@ public class MenuControls : GameObject
         myPointer7 = new Pointer();
     }
 
-    private void TheSwitch()
+    private void MenuNavigation()
     {
         switch (myGame.levelNmr)
         {
@@ -275,7 +275,7 @@ public class MenuControls : GameObject
 
     private void Update()
     {
-        TheSwitch();
+        MenuNavigation();
     }
 
 }
