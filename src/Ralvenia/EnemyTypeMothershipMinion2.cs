@@ -39,21 +39,21 @@ public class EnemyTypeMothershipMinion2 : AnimationSprite
         {
             float planetX = planet.x;
             float planetY = planet.y;
-            if (this.x > planetX)
+            if (x > planetX)
             {
                 x = x - enemySpeedX;
                 rotation = 270;
             }
-            if (this.x < planetX)
+            if (x < planetX)
             {
                 x = x + enemySpeedX;
                 rotation = 90;
             }
-            if (this.y > planetY)
+            if (y > planetY)
             {
                 y = y - enemySpeedY;
             }
-            if (this.y < planetY)
+            if (y < planetY)
             {
                 y = y + enemySpeedY;
             }
@@ -62,19 +62,19 @@ public class EnemyTypeMothershipMinion2 : AnimationSprite
         {
             float holeX = blackHole.x;
             float holeY = blackHole.y;
-            if (this.x > holeX)
+            if (x > holeX)
             {
                 x = x - enemySpeedX / 2;
             }
-            if (this.x < holeX)
+            if (x < holeX)
             {
                 x = x + enemySpeedX / 2;
             }
-            if (this.y > holeY)
+            if (y > holeY)
             {
                 y = y - enemySpeedY / 2;
             }
-            if (this.y < holeY)
+            if (y < holeY)
             {
                 y = y + enemySpeedY / 2;
             }

@@ -96,7 +96,7 @@ public class Player : AnimationSprite
         if (Input.GetKeyDown(Key.K) && shieldCount > 0 && activeShield == 0)
         {
             Shield shield = new Shield(this);
-            this.AddChild(shield);
+            AddChild(shield);
             shieldCount--;
             hud.SetAmmoShield(shieldCount);
             activeShield += 1;
