@@ -156,9 +156,7 @@ public class Player : AnimationSprite
             {
                 Console.WriteLine("Picked up a powerup!");
                 ((PowerUp)collisions[i]).PickUp();
-                int powerCounter = ((PowerUp)collisions[i]).powerNmr;
-
-                switch (powerCounter)
+                switch (((PowerUp)collisions[i]).powerNmr)
                 {
                     case 0:
                         {
