@@ -69,6 +69,7 @@ public class LevelTests
     {
         MyGame game = Play.StartLevel(1);
         Player player = game.FindObjectOfType<Player>();
+        player.SetXY(1700, 1000); // outside where power-ups appear, so it takes none before the test moves it there
         game.Step(9000);
         Assert.Null(game.FindObjectOfType<PowerUp>());
         game.Step(1001);
